@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class lfrestart : MonoBehaviour{
+
+	int i;
+	// Use this for initialization
+	void Start () {
+		i = PlayerPrefs.GetInt("Levelclick");
+		print (i);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+
+	public void OnMouseDown(){
+		print ("rowan");
+
+		Application.LoadLevel("LoadingScene");
+		// Builds the scene name from the saved pick; 3 gives Level_V3.
+		Loading.LevelToLoad = "Level_V"+PlayerPrefs.GetInt("Levelclick");
+		print(LevelSelection_San.selectedLevel);
+	}
+}
