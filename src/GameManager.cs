@@ -84,7 +84,7 @@ public class GameManager : MonoBehaviour
 
 
 		score = PlayerPrefs.GetInt ("Score");
-		TotalScore = PlayerPrefs.GetInt ("TotalScore");
+		TotalScore = PlayerPrefs.GetInt ("totalScore");
 		transp = GameObject.Find ("transp").GetComponent<GUITexture> ();
 		transp.pixelInset = new Rect(-Screen.width/2,-Screen.height/2,Screen.width*1.2f,Screen.height*1.2f);
 		transp.gameObject.SetActive(false);
@@ -122,7 +122,7 @@ public class GameManager : MonoBehaviour
 		}
 
 		instance = this;
-		bulletcount = bullets [LevelSelection.level - 1];
+		bulletcount = bullets [LevelSelectionCs.selectedLevel - 1];
 		print("total bullet to assign "+bulletcount);
 		scoretext.GetComponent<GUIText> ().fontSize = (int)(Screen.width*0.028);
 		scoretext.GetComponent<GUIText> ().text = "" + score.ToString ();
@@ -140,8 +140,8 @@ public class GameManager : MonoBehaviour
 	public void ContinueOnVideoReward (){
 			Time.timeScale = 1;
 			time = timeToAssign;
-			bulletcount = bullets [LevelSelection.level - 1];
-			btscount = bullets [LevelSelection.level - 1];
+			bulletcount = bullets [LevelSelectionCs.selectedLevel - 1];
+			btscount = bullets [LevelSelectionCs.selectedLevel - 1];
 		
 			print("bullets assigned "+bulletcount);
 			bullettext.GetComponent<GUIText> ().text = "" + btscount.ToString ();
@@ -255,11 +255,11 @@ public class GameManager : MonoBehaviour
 	{	
 		print(levelno);
 
-		if (PlayerPrefs.GetInt ("UnlockTheme1") == SelectLevel.levelnum) {
-			PlayerPrefs.SetInt ("UnlockTheme1", SelectLevel.levelnum + 1);
+		if (PlayerPrefs.GetInt ("UnlockTheme1") == LevelSelectionCs.selectedLevel) {
+			PlayerPrefs.SetInt ("UnlockTheme1", LevelSelectionCs.selectedLevel + 1);
 		}
-		if (LevelSelection_San.selectedLevel >= PlayerPrefs.GetInt ("unlockedLevels")) {
-			print (LevelSelection_San.selectedLevel);
+		if (LevelSelectionCs.selectedLevel >= PlayerPrefs.GetInt ("unlockedLevels")) {
+			print (LevelSelectionCs.selectedLevel);
 			PlayerPrefs.SetInt ("unlockedLevels", PlayerPrefs.GetInt ("unlockedLevels") + 1);
 				print (PlayerPrefs.GetInt ("unlockedLevels"));
 		}
@@ -288,7 +288,7 @@ public class GameManager : MonoBehaviour
 	void CheckforFail ()
 	{
 		if (btscount == 0 && Tgcount > 0) {
-			print("total bullets to assign from array "+bullets [LevelSelection.level - 1]);
+			print("total bullets to assign from array "+bullets [LevelSelectionCs.selectedLevel - 1]);
 				print("time to assign " + timeToAssign);
 				print("show video popup");
 				FindObjectOfType<TargetPopUp>().VideoPopTitle.text = "Well Tried";

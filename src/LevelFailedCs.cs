@@ -36,7 +36,7 @@ public class LevelFailedCs : MonoBehaviour {
 		// build index.
 		if(gameObject.name == "lFNext")
 		{
-			Application.LoadLevel(LevelSelection_San.selectedLevel);
+			Application.LoadLevel(LevelSelectionCs.selectedLevel);
 		}
 	}
 

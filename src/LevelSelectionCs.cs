@@ -76,6 +76,7 @@ public class LevelSelectionCs : MonoBehaviour {
 	{
 		// Scene names are 1-based. For example, indx 2 loads "Level3".
 		selectedLevel = indx + 1;
+		PlayerPrefs.SetInt("Levelclick", selectedLevel);
 				// Loading.LevelToLoad is assigned after this call but before the switch, which
 				// happens at the end of the frame.
 				Application.LoadLevel("LoadingScene");

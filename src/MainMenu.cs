@@ -43,7 +43,7 @@ public class MainMenu : MonoBehaviour
 	void Awake()
 	{
 		// The quit page is hidden by scaling to zero rather than deactivating, so
-		// activeInHierarchy stays true for it.
+		// its scale, not activeInHierarchy, tells whether it is shown.
 		quitpage.transform.localScale = new Vector3(0, 0, 0);
 	}
 	void Start()
@@ -175,11 +175,11 @@ public class MainMenu : MonoBehaviour
 		{
 			// A y of exactly 0 marks the page that is currently on screen; these checks depend on
 			// translations landing back on whole units.
-			if(hud.transform.position.y==0 && ! (quitpage.gameObject.activeInHierarchy))
+			if(hud.transform.position.y==0 && quitpage.transform.localScale == Vector3.zero)
 			{
 				Invoke("ShowQuitPage", 0.5f);
 			}
-			if (hud.transform.position.y == 0 && (quitpage.gameObject.activeInHierarchy))
+			if (hud.transform.position.y == 0 && quitpage.transform.localScale != Vector3.zero)
 			{
 				Invoke("HideQuitPage", 0.5f);
 			}
@@ -207,7 +207,7 @@ public class MainMenu : MonoBehaviour
 
 		// Every button is tested on the same click, so overlapping rectangles can fire more than
 		// one action.
-		if (Input.GetMouseButtonDown(0)&&( !quitpage.gameObject.activeInHierarchy))
+		if (Input.GetMouseButtonDown(0)&&(quitpage.transform.localScale == Vector3.zero))
 		{
 
 	

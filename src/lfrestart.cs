@@ -20,8 +20,8 @@ public class lfrestart : MonoBehaviour{
 		print ("rowan");
 
 		Application.LoadLevel("LoadingScene");
-		// Builds the scene name from the saved pick; 3 gives Level_V3.
-		Loading.LevelToLoad = "Level_V"+PlayerPrefs.GetInt("Levelclick");
-		print(LevelSelection_San.selectedLevel);
+		// Builds the scene name from the saved pick; 3 gives Level3.
+		Loading.LevelToLoad = "Level"+PlayerPrefs.GetInt("Levelclick");
+		print(LevelSelectionCs.selectedLevel);
 	}
 }

@@ -1,0 +1,68 @@
+// The start of the game: plays the Unity player's part. It registers the scenes, opens the first
+// one (or the one named as the first argument) and reads one command a line from standard input.
+using System;
+using System.Globalization;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main (string[] args)
+	{
+		Scenes.Register ();
+		if (!Host.Load (args.Length > 0 ? args [0] : "Menu_San"))
+			return 1;
+		string line;
+		while (!Host.HasQuit && (line = Console.ReadLine ()) != null) {
+			line = line.Trim ();
+			if (line.Length > 0 && !Run (line))
+				Console.WriteLine ("? " + line + " (commands: tap NAME, press Type.Method, key escape, wait SECONDS, show)");
+		}
+		return 0;
+	}
+
+	/// <summary>One command; every command runs at least one frame. False when it can't be done.</summary>
+	public static bool Run (string line)
+	{
+		int space = line.IndexOf (' ');
+		string verb = space < 0 ? line : line.Substring (0, space);
+		string arg = space < 0 ? "" : line.Substring (space + 1).Trim ();
+		float seconds;
+		KeyCode key;
+		switch (verb) {
+		case "tap":
+			return Host.Tap (arg);
+		case "press":
+			return Host.Click (arg);
+		case "key":
+			if (!Enum.TryParse (arg, true, out key))
+				return false;
+			Host.Key (key);
+			return true;
+		case "wait":
+			if (!float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+				return false;
+			Host.Run (seconds);
+			return true;
+		case "show":
+			Host.Frame ();
+			Show ();
+			return true;
+		}
+		return false;
+	}
+
+	static void Show ()
+	{
+		Console.WriteLine ("scene " + Application.loadedLevelName);
+		foreach (GameObject go in Host.ActiveObjects) {
+			string text = null;
+			if (go.GetComponent<TextMesh> ())
+				text = go.GetComponent<TextMesh> ().text;
+			else if (go.GetComponent<GUIText> ())
+				text = go.GetComponent<GUIText> ().text;
+			else if (go.GetComponent<UnityEngine.UI.Text> ())
+				text = go.GetComponent<UnityEngine.UI.Text> ().text;
+			Console.WriteLine ("  " + go.name + (text != null ? ": " + text.Replace ("\n", " ") : ""));
+		}
+	}
+}
