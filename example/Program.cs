@@ -9,7 +9,14 @@ public static class Program
 	public static int Main (string[] args)
 	{
 		Scenes.Register ();
-		if (!Host.Load (args.Length > 0 ? args [0] : "Menu_San"))
+		string first = args.Length > 0 ? args [0] : "Menu_San";
+		// A start in a level plays it as if it had been picked on level selection.
+		int level;
+		if (first.StartsWith ("Level") && int.TryParse (first.Substring (5), out level)) {
+			LevelSelectionCs.selectedLevel = level;
+			PlayerPrefs.SetInt ("Levelclick", level);
+		}
+		if (!Host.Load (first))
 			return 1;
 		string line;
 		while (!Host.HasQuit && (line = Console.ReadLine ()) != null) {

@@ -276,6 +276,7 @@ public class GunSelectionCs : MonoBehaviour {
 
 						//desable all gun objects and then enable the selected one only
 						CheckGunsVisibleIndx();
+						CheckNextPreBtns();
 						SelectCurrentGun();
 						
 						//set selected gun text
@@ -294,6 +295,7 @@ public class GunSelectionCs : MonoBehaviour {
 							}
 
 						CheckGunsVisibleIndx();
+						CheckNextPreBtns();
 						
 						SelectCurrentGun();
 

@@ -32,6 +32,20 @@ public class InAppPurchaseManager : MonoBehaviour
 		Invoke ("initQueryInventory", 5f); 
 	}
 
+	// The billing events are static: a manager leaving with its scene stops listening, or each scene
+	// loaded would grant every purchase once more.
+	void OnDestroy ()
+	{
+		GoogleIABManager.billingSupportedEvent -= billingSupportedEvent;
+		GoogleIABManager.billingNotSupportedEvent -= billingNotSupportedEvent;
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+		GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+		GoogleIABManager.consumePurchaseFailedEvent -= consumePurchaseFailedEvent;
+	}
+
 	void initQueryInventory ()
 	{
 		GoogleIAB.queryInventory(allSkus);

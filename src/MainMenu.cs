@@ -242,7 +242,7 @@ public class MainMenu : MonoBehaviour
 				{
 			iTween.PunchScale(play.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
 			SoundController.Static.PlayClickSound();
-					if(!OPtions.activeInHierarchy)
+					if(OPtions.transform.position.y != 0)
 					{
 						// The loading overlay covers the delay before the scene switch.
 						Loading.GetComponent<GUITexture>().enabled = true;

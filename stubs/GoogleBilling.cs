@@ -29,10 +29,6 @@ public static class GoogleIABManager {
 		if (billingSupportedEvent != null) billingSupportedEvent();
 	}
 
-	internal static void RaiseBillingNotSupported(string error) {
-		if (billingNotSupportedEvent != null) billingNotSupportedEvent(error);
-	}
-
 	internal static void RaisePurchaseSucceeded(GooglePurchase purchase) {
 		if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase);
 	}
@@ -43,10 +39,6 @@ public static class GoogleIABManager {
 
 	internal static void RaiseQueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) {
 		if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, skus);
-	}
-
-	internal static void RaiseQueryInventoryFailed(string error) {
-		if (queryInventoryFailedEvent != null) queryInventoryFailedEvent(error);
 	}
 
 	internal static void RaiseConsumePurchaseSucceeded(GooglePurchase purchase) {
@@ -102,10 +94,13 @@ public static class GoogleIAB {
 		}
 	}
 
-	// A consumed product is no longer owned.
+	// Only an owned product can be consumed; it is no longer owned after that.
 	public static void consumeProduct(string sku) {
 		Debug.Log("billing consume " + sku);
-		ownedPurchases.RemoveAll(p => p != null && p.productId == sku);
+		if (ownedPurchases.RemoveAll(p => p != null && p.productId == sku) == 0) {
+			GoogleIABManager.RaiseConsumePurchaseFailed("not owned: " + sku);
+			return;
+		}
 		GooglePurchase purchase = new GooglePurchase();
 		purchase.productId = sku;
 		GoogleIABManager.RaiseConsumePurchaseSucceeded(purchase);

@@ -319,7 +319,9 @@ namespace UnityEngine
 		{
 			Component c = o as Component;
 			if (c != null) {
-				if (!(c is Transform)) {
+				if (!(c is Transform) && !c.destroyed) {
+					if (c is MonoBehaviour && ((MonoBehaviour)c).awoken)
+						Call ((MonoBehaviour)c, "OnDestroy");
 					c.destroyed = true;
 					c.gameObject.components.Remove (c);
 				}
@@ -330,6 +332,11 @@ namespace UnityEngine
 				return;
 			foreach (Transform child in go.transform.children.ToArray ())
 				DestroyNow (child.gameObject);
+			foreach (Component part in go.components.ToArray ()) {
+				MonoBehaviour b = part as MonoBehaviour;
+				if (b != null && b.awoken)
+					Call (b, "OnDestroy");
+			}
 			go.destroyed = true;
 			foreach (Component part in go.components)
 				part.destroyed = true;
