@@ -9,7 +9,9 @@ public class LevelTests : Play
 	[Fact]
 	public void HudCountersFollowPlay ()
 	{
+		PlayerPrefs.SetInt ("totalScore", 4500);
 		PlayLevel (1);
+		Assert.Equal ("4500", Text ("TotalScoreText"));
 		Press ("GameManager.ReduceBullets");
 		Press ("GameManager.IncreaseScore");
 		Press ("GameManager.DecreaseTgcount");
