@@ -62,14 +62,20 @@ public static class Program
 	{
 		Console.WriteLine ("scene " + Application.loadedLevelName);
 		foreach (GameObject go in Host.ActiveObjects) {
-			string text = null;
-			if (go.GetComponent<TextMesh> ())
-				text = go.GetComponent<TextMesh> ().text;
-			else if (go.GetComponent<GUIText> ())
-				text = go.GetComponent<GUIText> ().text;
-			else if (go.GetComponent<UnityEngine.UI.Text> ())
-				text = go.GetComponent<UnityEngine.UI.Text> ().text;
+			string text = TextOf (go);
 			Console.WriteLine ("  " + go.name + (text != null ? ": " + text.Replace ("\n", " ") : ""));
 		}
+	}
+
+	/// <summary>The text an object shows (TextMesh, GUIText or UI Text), or null.</summary>
+	public static string TextOf (GameObject go)
+	{
+		if (go.GetComponent<TextMesh> ())
+			return go.GetComponent<TextMesh> ().text;
+		if (go.GetComponent<GUIText> ())
+			return go.GetComponent<GUIText> ().text;
+		if (go.GetComponent<UnityEngine.UI.Text> ())
+			return go.GetComponent<UnityEngine.UI.Text> ().text;
+		return null;
 	}
 }

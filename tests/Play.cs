@@ -55,11 +55,7 @@ public abstract class Play : IDisposable
 	{
 		GameObject go = Obj (name);
 		Assert.NotNull (go);
-		if (go.GetComponent<TextMesh> ())
-			return go.GetComponent<TextMesh> ().text;
-		if (go.GetComponent<GUIText> ())
-			return go.GetComponent<GUIText> ().text;
-		return go.GetComponent<UnityEngine.UI.Text> ().text;
+		return Program.TextOf (go);
 	}
 
 	/// <summary>Level n as picked on level selection: past the objective popup (Resume), playing.</summary>

@@ -78,8 +78,9 @@ namespace UnityEngine
 
 		internal static void Step (float dt)
 		{
+			GameObject[] all = Host.world.ToArray ();
 			List<GameObject> movers = new List<GameObject> ();
-			foreach (GameObject go in Host.world)
+			foreach (GameObject go in all)
 				if (go.activeInHierarchy && go.GetComponent<Rigidbody> ())
 					movers.Add (go);
 			foreach (GameObject go in movers) {
@@ -90,7 +91,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject go in movers) {
 				Rigidbody rb = go.GetComponent<Rigidbody> ();
-				foreach (GameObject other in new List<GameObject> (Host.world)) {
+				foreach (GameObject other in all) {
 					Collider col = other.GetComponent<Collider> ();
 					if (other == go || !col || !other.activeInHierarchy || !go.activeInHierarchy)
 						continue;
