@@ -10,7 +10,7 @@ public static class Inspector
 {
 	public static readonly int[] gunsCosts = { 0, 0, 1000, 2000, 4000, 8000, 15000, 25000, 40000, 60000 };
 	public static readonly string[] gunsCostsString = { "FREE", "SHARE", "1000", "2000", "4000", "8000", "15000", "25000", "40000", "60000" };
-	// bullets[], targets[] and the time (in frames) of levels 1 to 20.
+	// bullets[], targets[] and the time (in sixtieths of a second) of levels 1 to 20.
 	public static readonly int[] levelBullets = { 10, 10, 12, 12, 14, 14, 16, 16, 18, 18, 20, 20, 22, 22, 24, 24, 26, 26, 28, 30 };
 	public static readonly int[] levelTargets = { 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22 };
 	public static readonly int[] levelTimes = { 3600, 3600, 3600, 4200, 4200, 4200, 4800, 4800, 4800, 5400, 5400, 5400, 6000, 6000, 6000, 6600, 6600, 6600, 7200, 7200 };

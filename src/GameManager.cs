@@ -60,6 +60,7 @@ public class GameManager : MonoBehaviour
 	private float buildTexPageHeight=720f;
 
 	public int timeToAssign = 0;
+	float elapsedTicks;
 	private void GuiTextureSizer(GUITexture guitextureName,float textureWidth,float textureHeight)
 	{
 		guitextureName.pixelInset = new Rect (0f, 0f, Screen.width * (textureWidth/buildTexPageWidth), Screen.height * (textureHeight/buildTexPageHeight));
@@ -106,6 +107,12 @@ public class GameManager : MonoBehaviour
 		CurrentLevel = levelno;
 		print ("presentlevel" + CurrentLevel);
 		
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+		for(int i=0;i<allTextures.Length;i++)
+		{
+			GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);	
+		}
+
 		GuiTextureSizer(shootbutton,190f,190f);
 		GuiTextureSizer(scoreboard,196f,80f);
 		GuiTextureSizer(bulletboard,196f,80f);
@@ -115,12 +122,6 @@ public class GameManager : MonoBehaviour
 		GuiTextureSizer(Touchpad,700f,800f);
 		GuiTextureSizer(pausebtn,80f,80f);
 		
-		allTextures = transform.GetComponentsInChildren<GUITexture>();
-		for(int i=0;i<allTextures.Length;i++)
-		{
-			GuiTextureSizer(allTextures[i], allTextures[i].pixelInset.width,allTextures[i].pixelInset.height);	
-		}
-
 		instance = this;
 		bulletcount = bullets [LevelSelectionCs.selectedLevel - 1];
 		print("total bullet to assign "+bulletcount);
@@ -236,7 +237,16 @@ public class GameManager : MonoBehaviour
 		}
 
 		if (Time.timeScale == 1) {
-			time--;
+			// time is kept in sixtieths of a second, counted from the frame's real length so the
+			// clock keeps real time at any frame rate. It stops on 0 for the time-up; a run resumed
+			// there moves past it, so the time-up shows once.
+			elapsedTicks += Time.deltaTime * 60;
+			if (time == 0)
+				time--;
+			while (elapsedTicks >= 1 && time != 0) {
+				time--;
+				elapsedTicks--;
+			}
 
 		}
 		timetext.GetComponent<GUIText>().text = ""+(time/60).ToString();

@@ -19,6 +19,9 @@ public class GiftPage : MonoBehaviour {
 
 	public void ClaimReward ()
 	{
+		// The popup stays clickable while it closes; a gift already claimed pays nothing.
+		if (!FreeGiftTimer.FreeGiftWon)
+			return;
 		GiveRandomGift();
 		ClosePopUp();
 		LevelCompleteCs._instance.moneyTxt.text = PlayerPrefs.GetInt ("totalmoney")+"";

@@ -31,14 +31,16 @@ public class LevelSelectionCs : MonoBehaviour {
 		}
 
 		//unlock level 
-		for (int i = 0; i < PlayerPrefs.GetInt ("unlockedLevels"); i++) {
-					// allLevelLockIcons needs at least unlockedLevels entries, or this loop
-					// throws.
+		for (int i = 0; i < PlayerPrefs.GetInt ("unlockedLevels") && i < allLevelLockIcons.Length; i++) {
+					// Once the last level is done the count is one past the levels, so the loop
+					// stops at the last lock icon.
 					allLevelLockIcons [i].SetActive (false);
 		}
 		
-		// The carousel opens on the highest unlocked level.
+		// The carousel opens on the highest unlocked level, or the last level once all are done.
 		indx = PlayerPrefs.GetInt ("unlockedLevels")-1;
+		if (indx >= levelsObjPositions.Length)
+			indx = levelsObjPositions.Length - 1;
 		
 		
 		CheckIndex ();

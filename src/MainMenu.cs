@@ -102,6 +102,14 @@ public class MainMenu : MonoBehaviour
 
 
 
+		// Rescales every child texture from its inset as placed; the textures sized below are then
+		// set from their own layout sizes, so each is scaled once.
+		allTextures = transform.GetComponentsInChildren<GUITexture>();
+		for (int j = 0; j < allTextures.Length; j++) {
+			GuiTextureSizer(allTextures[j], allTextures[j].pixelInset.width, allTextures[j].pixelInset.height);
+
+		}
+
 		GuiTextureSizer(achievements, 120f, 76f);
 		GuiTextureSizer(store, 120f, 76f);
 		GuiTextureSizer(leaderboard, 120f, 76f);
@@ -124,14 +132,6 @@ public class MainMenu : MonoBehaviour
 		GuiTextureSizer(helpbg, 696f, 672f);
 		GuiTextureSizer(helpcloseback, 92f, 88f);
 		GuiTextureSizer(removeads, 160f, 144f);
-
-		// Rescales every child texture from its current inset, so any texture sized above is
-		// scaled a second time.
-		allTextures = transform.GetComponentsInChildren<GUITexture>();
-		for (int j = 0; j < allTextures.Length; j++) {
-			GuiTextureSizer(allTextures[j], allTextures[j].pixelInset.width, allTextures[j].pixelInset.height);
-
-		}
 
 	
 		// Once the no-ads purchase is recorded the remove-ads button is hidden, which also stops

@@ -37,7 +37,7 @@ public class LevelTests : Play
 		Assert.Equal (t, gm.time);
 		Press ("GameManager.Resume");
 		Assert.True (!Obj ("PausePage") && Obj ("HUD") && Time.timeScale == 1);
-		Assert.Equal (t - 1, gm.time);
+		Assert.Equal (t, gm.time);
 	}
 
 	[Fact]
@@ -100,7 +100,7 @@ public class LevelTests : Play
 		Press ("TargetPopUp.Watch");
 		Assert.True (!Obj ("VideoPopUp") && !Obj ("Outofammo") && Time.timeScale == 1);
 		Assert.Equal ("10", Text ("BulletText"));
-		Assert.Equal (gm.timeToAssign - 1, gm.time);
+		Assert.Equal (gm.timeToAssign, gm.time);
 	}
 
 	[Fact]

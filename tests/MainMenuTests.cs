@@ -18,6 +18,18 @@ public class MainMenuTests : Play
 	}
 
 	[Fact]
+	public void TexturesSizedOnceForTheScreen ()
+	{
+		Screen.width = 1920;
+		Screen.height = 1200;
+		Load ("MainMenu");
+		Assert.Equal (new Rect (0, 0, 180, 114), Obj ("achievements").GetComponent<GUITexture> ().pixelInset);
+		Screen.height = 1080;
+		PlayLevel (1);
+		Assert.Equal (new Rect (0, 0, 120, 120), Obj ("Pausebutton").GetComponent<GUITexture> ().pixelInset);
+	}
+
+	[Fact]
 	public void DefaultsSeededOnlyWhenMissing ()
 	{
 		PlayerPrefs.SetInt ("SelectedGunNumber", 4);

@@ -125,5 +125,11 @@ public class PickerTests : Play
 		Tap ("continueBtn");
 		Wait (0.5f);
 		Assert.Equal (("Level1", 1), (Scene, LevelSelectionCs.selectedLevel));
+		// after the last level the count is one past the levels: the picker opens on level 20
+		PlayerPrefs.SetInt ("unlockedLevels", 21);
+		Load ("LevelSelection");
+		Wait (1);
+		Assert.True (!Obj ("lock20") && Obj ("level20").transform.localScale.x == 1);
+		Assert.Equal (-57, Obj ("levels").transform.localPosition.x, 2);
 	}
 }
