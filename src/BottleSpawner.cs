@@ -21,6 +21,6 @@ public class BottleSpawner : MonoBehaviour
 		
 		// The int overload excludes the upper bound, so every index in bottles can be chosen.
 		randomBottle = Random.Range (0, bottles.Length);
-		GameObject bottle = Instantiate (bottles [randomBottle], transform.position, transform.rotation) as GameObject;
+		Instantiate (bottles [randomBottle], transform.position, transform.rotation);
 	}
 }

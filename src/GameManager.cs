@@ -227,7 +227,7 @@ public class GameManager : MonoBehaviour
 	void Update ()
 	{
 
-		if (Input.GetKeyUp (KeyCode.Escape) && Time.timeScale == 1 && HUD.gameObject.gameObject.activeInHierarchy) {
+		if (Input.GetKeyUp (KeyCode.Escape) && Time.timeScale == 1 && HUD.gameObject.activeInHierarchy) {
 			GamePause();
 		}
 		if(Input.GetMouseButtonDown(0))
@@ -282,8 +282,7 @@ public class GameManager : MonoBehaviour
 	}
 	void levelnum ()
 	{
-		string varr = "LevelSelection"+levelno;
-			Application.LoadLevel (varr);
+		Application.LoadLevel ("LevelSelection"+levelno);
 		
 	}
 	void lvlFailed ()

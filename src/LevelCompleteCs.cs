@@ -49,9 +49,9 @@ public class LevelCompleteCs : MonoBehaviour {
 				}
 
 				print (PlayerPrefs.GetInt ("unlockedLevels"));
-		// The bool cast of a Unity object is false when it is null or destroyed, so no ad is
-		// scheduled without the config object.
-		if ((bool)gameConfigs.mee) {
+		// A Unity object tests false when it is null or destroyed, so no ad is scheduled without
+		// the config object.
+		if (gameConfigs.mee) {
 						Invoke ("SowAd", 1f);
 		}
 		blackBg.SetActive (false);

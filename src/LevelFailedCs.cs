@@ -17,7 +17,7 @@ public class LevelFailedCs : MonoBehaviour {
 	}
 
 	void Start () {
-		if ((bool)gameConfigs.mee) {
+		if (gameConfigs.mee) {
 						Invoke ("SowAd", 1f);
 		}
 		UiTween();
