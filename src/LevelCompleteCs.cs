@@ -23,7 +23,7 @@ public class LevelCompleteCs : MonoBehaviour {
 	public GameObject blackBg;
 	//current selected level
 	int currentLevel;
-	int i;
+	int unlockedLevels;
 
 	/// <summary>
 	/// Shows the level-complete ad. It is invoked with a one-second delay from Start.
@@ -34,7 +34,7 @@ public class LevelCompleteCs : MonoBehaviour {
 	}
 
 	void Awake(){
-		i = PlayerPrefs.GetInt ("unlockedLevels");
+		unlockedLevels = PlayerPrefs.GetInt ("unlockedLevels");
 	}
 
 	// Use this for initialization

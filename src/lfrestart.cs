@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class lfrestart : MonoBehaviour{
 
-	int i;
+	int clickedLevel;
 	// Use this for initialization
 	void Start () {
-		i = PlayerPrefs.GetInt("Levelclick");
-		print (i);
+		clickedLevel = PlayerPrefs.GetInt("Levelclick");
+		print (clickedLevel);
 	}
 	
 	// Update is called once per frame
