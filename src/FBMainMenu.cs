@@ -26,7 +26,7 @@ public class FBMainMenu : MonoBehaviour {
 	void Share ()
 	{
 		Application.OpenURL ("https://www.facebook.com/sharer/sharer.php?u=" + System.Uri.EscapeDataString (storeLink));
-		// The bool cast is false once the gun screen is gone, so only a share made there unlocks.
+		// _instance tests false once the gun screen is gone, so only a share made there unlocks.
 		if (GunSelectionCs._instance) {
 			GunSelectionCs._instance.AfterSharedSuccessfully ();
 		}
